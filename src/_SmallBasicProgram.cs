@@ -42,7 +42,7 @@ internal sealed class _SmallBasicProgram
     /// Entry point. It draws the board, then wires the three event handlers. All later play happens
     /// inside those handlers.
     /// </summary>
-    internal static void _Main()
+    internal static void Main()
     {
         Microsoft.SmallBasic.Library.Internal.SmallBasicApplication.BeginProgram();
         //Noughts and crosses 2
