@@ -103,7 +103,7 @@ internal sealed class _SmallBasicProgram
         {
             square = ((Microsoft.SmallBasic.Library.Primitive)("TC"));
         }
-        else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_And((square_choice_x > ((Microsoft.SmallBasic.Library.Primitive)(330))), (square_choice_y < ((Microsoft.SmallBasic.Library.Primitive)(160))))))
+        else if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_And((square_choice_x > ((Microsoft.SmallBasic.Library.Primitive)(330))), (square_choice_y < ((Microsoft.SmallBasic.Library.Primitive)(170))))))
         {
             square = ((Microsoft.SmallBasic.Library.Primitive)("TR"));
         }
