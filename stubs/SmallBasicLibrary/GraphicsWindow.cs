@@ -182,7 +182,7 @@ namespace Microsoft.SmallBasic.Library
             Thread thread = new Thread(() =>
             {
                 opened = new Window();
-                opened.CreateControl();
+                IntPtr handle = opened.Handle;
                 ready.Set();
                 Application.Run(opened);
             });
@@ -196,11 +196,6 @@ namespace Microsoft.SmallBasic.Library
         internal static void Close()
         {
             OnWindow(Window.Close);
-        }
-
-        internal static void WaitUntilClosed()
-        {
-            Window.Ended.WaitOne();
         }
     }
 }

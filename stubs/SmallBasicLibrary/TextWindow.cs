@@ -6,7 +6,8 @@ namespace Microsoft.SmallBasic.Library
         /// <summary>Keeps the program alive until the graphics window is closed.</summary>
         public static void PauseIfVisible()
         {
-            GraphicsWindow.WaitUntilClosed();
+            GraphicsWindow.Window.Paused.Set();
+            GraphicsWindow.Window.Ended.WaitOne();
         }
     }
 }

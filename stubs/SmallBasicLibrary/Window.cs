@@ -11,6 +11,8 @@ namespace Microsoft.SmallBasic.Library
         internal readonly List<Drawing> Drawings = new List<Drawing>();
         internal readonly Dictionary<string, Button> Buttons = new Dictionary<string, Button>();
         internal readonly ManualResetEvent Ended = new ManualResetEvent(false);
+        /// <summary>Set when the program has wired its handlers and waits for the window to close.</summary>
+        internal readonly ManualResetEvent Paused = new ManualResetEvent(false);
 
         internal Window()
         {
