@@ -182,6 +182,7 @@ namespace Microsoft.SmallBasic.Library
             Thread thread = new Thread(() =>
             {
                 opened = new Window();
+                // Reading the handle creates it, so that Invoke works before the window shows.
                 IntPtr handle = opened.Handle;
                 ready.Set();
                 Application.Run(opened);
