@@ -39,6 +39,11 @@ internal sealed class _SmallBasicProgram
     /// </summary>
     private static Microsoft.SmallBasic.Library.Primitive newgame;
     /// <summary>
+    /// Set to 1 by win_message when a game ends, so that place_cross takes no more clicks.
+    /// restart sets it back to 0.
+    /// </summary>
+    private static Microsoft.SmallBasic.Library.Primitive game_over;
+    /// <summary>
     /// Entry point. It draws the board, then wires the three event handlers. All later play happens
     /// inside those handlers.
     /// </summary>
@@ -146,9 +151,9 @@ internal sealed class _SmallBasicProgram
     //PLACE_CROSS
     internal static void place_cross()
     {
-        // This guard is the only thing preventing a square from being marked twice. A taken square
-        // holds 1 or 2, not "None".
-        if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Array.GetValue(((Microsoft.SmallBasic.Library.Primitive)("Played")), square) == ((Microsoft.SmallBasic.Library.Primitive)("None"))))
+        // This guard is the only thing preventing a square from being marked twice, or the board
+        // from being played on after a game has ended. A taken square holds 1 or 2, not "None".
+        if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_And((Microsoft.SmallBasic.Library.Array.GetValue(((Microsoft.SmallBasic.Library.Primitive)("Played")), square) == ((Microsoft.SmallBasic.Library.Primitive)("None"))), (game_over != ((Microsoft.SmallBasic.Library.Primitive)(1))))))
         {
             // The first letter of the key picks the row. Each mark is 75 tall, so a mark at y = 40
             // spans 40 to 115, with its centre near the top win line at 75.
@@ -201,9 +206,8 @@ internal sealed class _SmallBasicProgram
             // Stores the flipped turn value. check_win compares squares against this same flipped
             // value, so it tests the player who just moved.
             Microsoft.SmallBasic.Library.Array.SetValue(((Microsoft.SmallBasic.Library.Primitive)("Played")), square, turn);
+            check_win();
         }
-
-        check_win();
     }
 
     //CHECK_WIN
@@ -328,6 +332,7 @@ internal sealed class _SmallBasicProgram
         // Smaller font and black brush for the button caption.
         Microsoft.SmallBasic.Library.GraphicsWindow.FontSize = ((Microsoft.SmallBasic.Library.Primitive)(23));
         Microsoft.SmallBasic.Library.GraphicsWindow.BrushColor = ((Microsoft.SmallBasic.Library.Primitive)("Black"));
+        game_over = ((Microsoft.SmallBasic.Library.Primitive)(1));
         newgame = Microsoft.SmallBasic.Library.Controls.AddButton(((Microsoft.SmallBasic.Library.Primitive)("Restart")), ((Microsoft.SmallBasic.Library.Primitive)(200)), ((Microsoft.SmallBasic.Library.Primitive)(380)));
         Microsoft.SmallBasic.Library.Controls.SetSize(newgame, ((Microsoft.SmallBasic.Library.Primitive)(100)), ((Microsoft.SmallBasic.Library.Primitive)(50)));
         // Restores the white pen after the red strike so that later grid lines are drawn white.
@@ -348,6 +353,7 @@ internal sealed class _SmallBasicProgram
         Microsoft.SmallBasic.Library.Array.SetValue(((Microsoft.SmallBasic.Library.Primitive)("Played")), ((Microsoft.SmallBasic.Library.Primitive)("BR")), ((Microsoft.SmallBasic.Library.Primitive)("None")));
         // Clears the draw flag. Without this reset, every later result would be shown as a draw.
         draw = ((Microsoft.SmallBasic.Library.Primitive)(0));
+        game_over = ((Microsoft.SmallBasic.Library.Primitive)(0));
         Microsoft.SmallBasic.Library.GraphicsWindow.BrushColor = ((Microsoft.SmallBasic.Library.Primitive)("Black"));
         // Painting over the whole window erases the old marks and the strike line. The grid is
         // then drawn again on top.

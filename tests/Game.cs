@@ -53,8 +53,8 @@ internal sealed class Game : IDisposable
     }
 
     /// <summary>
-    /// A finished game is restarted first: the program's draw flag outlives its window, and only
-    /// restart clears it.
+    /// A finished game is restarted first: the program's draw and game_over flags outlive its
+    /// window, and only restart clears them.
     /// </summary>
     public void Dispose()
     {

@@ -86,6 +86,14 @@ public class GameTests
             Assert.Equal(65, end[1].Opacity);
             Assert.Equal("X wins!", end[2].Text);
             Assert.Equal(new[] { "Restart" }, Game.Buttons);
+
+            // The ended game takes no more clicks: not on a taken square, nor on CR, which would
+            // complete O's middle row.
+            Game.Play(L, L);
+            Game.Play(R, C);
+            Assert.Equal("None", Game.Played("CR"));
+            Assert.Equal(new[] { "X wins!" }, Texts());
+            Assert.Equal(new[] { "Restart" }, Game.Buttons);
         }
         using (new Game())
         {
